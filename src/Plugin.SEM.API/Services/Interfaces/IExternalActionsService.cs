@@ -1,0 +1,24 @@
+using Maps.Plugin.SEM.API.Injectables;
+using System;
+using System.Collections.Generic;
+
+namespace Maps.Plugin.SEM.API.Services.Interfaces
+{
+    public interface IExternalActionService
+    {
+        #region IExternalAcquisition
+        void RegisterExternalAcquisition(IExternalTileAcquisition externalAcquisition);
+        List<IExternalTileAcquisition> GetExternalTileAcquisitions(Guid tileSetId);
+        #endregion
+
+        #region IExternalAcquisitionActions
+        void RegisterExternalAcquisitionActions(IExternalAcquisitionActions externalAcquisition);
+        List<IExternalAcquisitionActions> GetExternalAcquisitionActions(Guid tileSetId);
+        #endregion
+
+        #region IExternalTileSetCopyHandler
+        void RegisterExternalTileSetCopyHandler(IExternalTileSetCopyHandler externalAutoFunction);
+        List<IExternalTileSetCopyHandler> GetExternalTileSetCopyHandlers();
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+namespace Maps.Plugin.SEM.API.Types
+{
+    public interface ISemImage
+    {
+        string FullFilePath { get; }
+        int ChannelIndex { get; }
+    }
+}

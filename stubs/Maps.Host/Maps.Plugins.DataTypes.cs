@@ -1,0 +1,7 @@
+// Plain stand-in for the Maps host's types: the library names them but calls none of their members.
+namespace Maps.Plugins.DataTypes
+{
+    public class TileAcquisitionOrder
+    {
+    }
+}

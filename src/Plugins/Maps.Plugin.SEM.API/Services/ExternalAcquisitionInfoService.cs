@@ -20,17 +20,17 @@ namespace Maps.Plugin.SEM.API.Services
             return registeredExternalAcquisitionInfo.ToList();
         }
 
-        public void RegisterExternalAcquisitionInfo(IExternalAcquisitionInfo externalAcquisitonInfo)
+        public void RegisterExternalAcquisitionInfo(IExternalAcquisitionInfo externalAcquisitionInfo)
         {
-            if (registeredExternalAcquisitionInfo.Any(r => r.Id == externalAcquisitonInfo.Id))
+            if (registeredExternalAcquisitionInfo.Any(r => r.Id == externalAcquisitionInfo.Id))
             {
                 throw new InvalidOperationException("External acquisition info is already registered with the SEM API");
             }
-            registeredExternalAcquisitionInfo.Add(externalAcquisitonInfo);
-            externalAcquisitonInfo.ExternalAcquisitionInfoChanged += ExternalAcquisitonInfo_ExternalAcquisitionInfoChanged;
+            registeredExternalAcquisitionInfo.Add(externalAcquisitionInfo);
+            externalAcquisitionInfo.ExternalAcquisitionInfoChanged += ExternalAcquisitionInfo_ExternalAcquisitionInfoChanged;
         }
 
-        private void ExternalAcquisitonInfo_ExternalAcquisitionInfoChanged(object sender, EventArgs e)
+        private void ExternalAcquisitionInfo_ExternalAcquisitionInfoChanged(object sender, EventArgs e)
         {
             ExternalAcquisitionInfoChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -12,12 +12,12 @@ namespace Maps.Plugin.SEM.API.Services.Interfaces
         #endregion
 
         #region IExternalAcquisitionActions
-        void RegisterExternalAcquisitionActions(IExternalAcquisitionActions externalAcquisition);
+        void RegisterExternalAcquisitionActions(IExternalAcquisitionActions externalAction);
         List<IExternalAcquisitionActions> GetExternalAcquisitionActions(Guid tileSetId);
         #endregion
 
         #region IExternalTileSetCopyHandler
-        void RegisterExternalTileSetCopyHandler(IExternalTileSetCopyHandler externalAutoFunction);
+        void RegisterExternalTileSetCopyHandler(IExternalTileSetCopyHandler externalTileSetCopyHandler);
         List<IExternalTileSetCopyHandler> GetExternalTileSetCopyHandlers();
         #endregion
     }
